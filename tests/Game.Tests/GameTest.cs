@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the stand-in engine afresh, with no saved values and the game's statics as on
+/// a new start.
+/// </summary>
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        GameController.Level = 0;
+        GameController.Dead_Point_s = 0;
+        StartButton.Start_in_Start = false;
+        AudioController.AudioControll = 0;
+        typeof(Timer).GetField("Prviy_Vhod", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        MainScene.Register();
+    }
+
+    protected static MainScene LoadMain()
+    {
+        SceneManager.LoadScene("Scene");
+        Engine.Frame();
+        Engine.Frame();
+        return MainScene.Current;
+    }
+
+    /// <summary>
+    /// Loads "Scene", clicks Start and runs the frames that start the level.
+    /// </summary>
+    protected static MainScene StartLevel()
+    {
+        var scene = LoadMain();
+        Click(scene.Start);
+        Engine.Frames(2);
+        return scene;
+    }
+
+    protected static void Click(Component button) => button.GetComponent<Button>().onClick.Invoke();
+
+    protected static GameObject Obj(string name = "Object", bool active = true, string tag = "Untagged")
+    {
+        var g = new GameObject(name) { tag = tag };
+        g.SetActive(active);
+        return g;
+    }
+
+    protected static GameObject Fire(int frames = 50)
+    {
+        Engine.Hold("Fire1", true);
+        Engine.Frames(frames);
+        Engine.Hold("Fire1", false);
+        Engine.Frame();
+        var balls = GameObject.FindGameObjectsWithTag("Ball");
+        return balls[balls.Length - 1];
+    }
+}
