@@ -29,7 +29,7 @@ public class LevelController : MonoBehaviour
 
                 if (z == Current_Level)
                 {
-                    level.transform.parent = Levels[z].transform;
+                    Level_Lok.transform.parent = Levels[z].transform;
                 }
             }
         }
