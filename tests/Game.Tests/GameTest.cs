@@ -14,7 +14,9 @@ using Xunit;
 /// </summary>
 public abstract class GameTest
 {
-    protected GameTest()
+    protected GameTest() => NewLaunch();
+
+    protected static void NewLaunch()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
         Engine.Reset();
@@ -25,6 +27,18 @@ public abstract class GameTest
         AudioController.AudioControll = 0;
         typeof(Timer).GetField("Prviy_Vhod", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         MainScene.Register();
+    }
+
+    /// <summary>
+    /// Saved values of a later launch, with a minute's countdown that gives no life for 30 s.
+    /// </summary>
+    protected static void SavedProgress(int maxLevel, int health)
+    {
+        PlayerPrefs.SetInt("MaxLevel", maxLevel);
+        PlayerPrefs.SetInt("Health", health);
+        PlayerPrefs.SetInt("Prim_Whod", 1);
+        PlayerPrefs.SetInt("PerviyZahod", 5);
+        PlayerPrefs.SetFloat("Sec", 30);
     }
 
     protected static MainScene LoadMain()

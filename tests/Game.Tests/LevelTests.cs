@@ -8,15 +8,6 @@ using Xunit;
 /// </summary>
 public class LevelTests : GameTest
 {
-    private static void SavedProgress(int maxLevel, int health)
-    {
-        PlayerPrefs.SetInt("MaxLevel", maxLevel);
-        PlayerPrefs.SetInt("Health", health);
-        PlayerPrefs.SetInt("Prim_Whod", 1);
-        PlayerPrefs.SetInt("PerviyZahod", 5);
-        PlayerPrefs.SetFloat("Sec", 30);
-    }
-
     [Fact]
     public void FirstLaunchGivesSpareBallsOnceAndStartPlaysLevelZero()
     {
