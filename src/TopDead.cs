@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a reference to andAds; enabling it runs nothing.
+/// Shows the andAds screen when the game-over panel that holds it is enabled.
 /// </summary>
 public class TopDead : MonoBehaviour
 {
@@ -9,5 +9,6 @@ public class TopDead : MonoBehaviour
 
     void OnEnable()
     {
+        andAds.SetActive(true);
     }
 }
