@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Force }
 
     public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
@@ -24,10 +24,9 @@ namespace UnityEngine
         public Vector2 velocity;
 
         /// <summary>
-        /// A force acts over one physics step of 0.02 s on a mass of 1; an impulse at once.
+        /// A force acts over one physics step of 0.02 s on a mass of 1.
         /// </summary>
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
-            => velocity += force * (mode == ForceMode2D.Impulse ? 1 : 0.02f);
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity += force * 0.02f;
     }
 
     public class Collider2D : Behaviour { }

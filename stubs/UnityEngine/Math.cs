@@ -16,9 +16,7 @@ namespace UnityEngine
         public float magnitude => (float)Math.Sqrt(x * x + y * y);
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 
         public override string ToString() => $"({x:F2}, {y:F2})";
     }
@@ -50,8 +48,6 @@ namespace UnityEngine
             float distance = toTarget.magnitude;
             return distance <= maxDistanceDelta || distance == 0 ? target : current + toTarget / distance * maxDistanceDelta;
         }
-
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     /// <summary>
@@ -63,8 +59,6 @@ namespace UnityEngine
         private Vector3 angles;
 
         public Vector3 eulerAngles => angles;
-
-        public static Quaternion identity => default;
 
         public static Quaternion Euler(float x, float y, float z)
             => new Quaternion { angles = new Vector3(Wrap(x), Wrap(y), Wrap(z)) };

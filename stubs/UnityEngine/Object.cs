@@ -51,8 +51,6 @@ namespace UnityEngine
         private bool active = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -61,7 +59,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && !template
             && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
