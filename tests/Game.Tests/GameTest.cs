@@ -69,6 +69,16 @@ public abstract class GameTest
         return g;
     }
 
+    /// <summary>
+    /// An object holding the part T and the components that it needs.
+    /// </summary>
+    protected static T Part<T>(params System.Type[] with) where T : MonoBehaviour, new()
+    {
+        var g = Obj(typeof(T).Name);
+        foreach (var type in with) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
+        return g.AddComponent<T>();
+    }
+
     protected static GameObject Fire(int frames = 50)
     {
         Engine.Hold("Fire1", true);

@@ -10,13 +10,7 @@ using Xunit;
 /// </summary>
 public class MenuTests : GameTest
 {
-    private static T Button<T>() where T : MonoBehaviour, new()
-    {
-        var g = Obj(typeof(T).Name);
-        g.AddComponent<Button>();
-        g.AddComponent<AudioSource>();
-        return g.AddComponent<T>();
-    }
+    private static T Button<T>() where T : MonoBehaviour, new() => Part<T>(typeof(Button), typeof(AudioSource));
 
     [Fact]
     public void SplashBarFillsThenShowsTheGameAndAlbAndTheMenuFades()

@@ -13,13 +13,6 @@ public class ObstacleTests : GameTest
     private static void Enter(Component target)
         => target.SendMessage("OnTriggerEnter2D", Obj("Ball", tag: "Ball").AddComponent<CircleCollider2D>());
 
-    private static T Part<T>(params System.Type[] with) where T : MonoBehaviour, new()
-    {
-        var g = Obj(typeof(T).Name);
-        foreach (var type in with) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(g, null);
-        return g.AddComponent<T>();
-    }
-
     [Fact]
     public void SwitchesFadeTheirBarOutOrInOnABallHit()
     {
@@ -178,9 +171,7 @@ public class ObstacleTests : GameTest
         {
             NewLaunch();
             var scene = LoadMain();
-            var angle = Obj("Angle").AddComponent<ARMUnghi>();
-            angle.gameObject.AddComponent<TextMesh>();
-            angle.gameObject.AddComponent<MeshRenderer>();
+            var angle = Part<ARMUnghi>(typeof(TextMesh), typeof(MeshRenderer));
             angle.ARM = scene.Shoot.gameObject;
             var text = Obj("Text").AddComponent<RotateText>();
             Engine.Frames(2);

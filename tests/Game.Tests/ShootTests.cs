@@ -62,9 +62,7 @@ public class ShootTests : GameTest
     {
         var scene = StartLevel();
         scene.Shoot.gameObject.AddComponent<AnimFalse>().ARM = scene.Shoot.gameObject;
-        var angle = Obj("Angle").AddComponent<ARMUnghi>();
-        angle.gameObject.AddComponent<TextMesh>();
-        angle.gameObject.AddComponent<MeshRenderer>();
+        var angle = Part<ARMUnghi>(typeof(TextMesh), typeof(MeshRenderer));
         angle.ARM = scene.Shoot.gameObject;
         var ball = Obj("Ball").AddComponent<Ball>();
         ball.Shoot = scene.Shoot;
