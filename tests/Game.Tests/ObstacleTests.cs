@@ -58,9 +58,9 @@ public class ObstacleTests : GameTest
         Engine.Frame();
         Assert.True(wall == null);
 
-        Hit(heavy);
+        Hit(heavy, "Untagged");
         Assert.Equal(0, heavy.GetComponent<Rigidbody2D>().gravityScale);
-        Hit(heavy, "Boll");
+        Hit(heavy);
         Assert.Equal(1, heavy.GetComponent<Rigidbody2D>().gravityScale);
         Hit(late);
         Engine.Frames(17);
