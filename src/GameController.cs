@@ -306,12 +306,11 @@ public class GameController : MonoBehaviour
 
     private void NewCamera()
     {
-        // Each step hides one camera and shows a random one; an empty array changes nothing.
+        // One camera at random is shown and the others hidden; an empty array changes nothing.
+        int C = Random.Range(0, Camers.Length);
         foreach (GameObject Camera in Camers)
         {
-            Camera.SetActive(false);
-            int C = Random.Range(0, Camers.Length);
-            Camers[C].SetActive(true);
+            Camera.SetActive(Camera == Camers[C]);
         }
     }
 

@@ -22,12 +22,10 @@ public class StartGame : MonoBehaviour
     /// </summary>
     void NewCamera()
     {
+            int RandomCamera = Random.Range(0, Camers.Length);
             foreach (GameObject cam in Camers)
             {
-                cam.SetActive(false);
-
-                int RandomCamera = Random.Range(0, Camers.Length);
-                Camers[RandomCamera].SetActive(true);
+                cam.SetActive(cam == Camers[RandomCamera]);
             }
 
     }

@@ -28,11 +28,10 @@ public class TopCoin_2 : MonoBehaviour
     }
     void NewCamera()
     {
+        int _Camer = Random.Range(0, Camers.Length);
         foreach (GameObject Camer in Camers)
         {
-            Camer.SetActive(false);
-            int _Camer = Random.Range(0, Camers.Length);
-            Camers[_Camer].SetActive(true);
+            Camer.SetActive(Camer == Camers[_Camer]);
         }
     }
     IEnumerator GoCoinEnable()

@@ -60,7 +60,7 @@ public class ArcadeTests : GameTest
         start.Spawn = spawner;
         start.ARM = arm1.gameObject;
         start.Click = start.gameObject.AddComponent<AudioSource>();
-        start.Camers = new[] { Obj("Main Camera", tag: "MainCamera") };
+        start.Camers = new[] { Obj("Main Camera", tag: "MainCamera"), Obj("Main Camera (2)", tag: "MainCamera") };
     }
 
     private void Arcade2()
@@ -103,6 +103,7 @@ public class ArcadeTests : GameTest
         Engine.Frames(2);
         Assert.Equal("2 Game", SceneManager.GetActiveScene().name);
         Release();
+        Assert.Single(GameObject.FindGameObjectsWithTag("MainCamera"));
         Assert.True(arm1.enabled && spawner.activeSelf);
         var coin = Assert.Single(TopCoins());
 
@@ -179,7 +180,7 @@ public class ArcadeTests : GameTest
         Assert.True(coin2.GetComponent<SpriteRenderer>().enabled && coin2.GetComponent<CircleCollider2D>().enabled);
         Assert.NotEqual(baza.x, coin2.TopBaza.transform.position.x);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
-        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("MainCamera"));
+        Assert.Single(GameObject.FindGameObjectsWithTag("MainCamera"));
         Assert.True(fade == null);
 
         Fire(10);

@@ -176,7 +176,7 @@ public class ObstacleTests : GameTest
             var text = Obj("Text").AddComponent<RotateText>();
             Engine.Frames(2);
             var cameras = GameObject.FindGameObjectsWithTag("MainCamera");
-            Assert.NotEmpty(cameras);
+            Assert.Single(cameras);
             string last = cameras[cameras.Length - 1].name;
             seen.Add(last);
             float turned = last == "Main Camera (2)" ? 180 : 0;
