@@ -175,11 +175,9 @@ public class ObstacleTests : GameTest
             angle.ARM = scene.Shoot.gameObject;
             var text = Obj("Text").AddComponent<RotateText>();
             Engine.Frames(2);
-            var cameras = GameObject.FindGameObjectsWithTag("MainCamera");
-            Assert.Single(cameras);
-            string last = cameras[cameras.Length - 1].name;
-            seen.Add(last);
-            float turned = last == "Main Camera (2)" ? 180 : 0;
+            string shown = Assert.Single(GameObject.FindGameObjectsWithTag("MainCamera")).name;
+            seen.Add(shown);
+            float turned = shown == "Main Camera (2)" ? 180 : 0;
             Assert.Equal(turned, angle.transform.eulerAngles.y);
             Assert.Equal(turned, text.transform.eulerAngles.y);
         }
