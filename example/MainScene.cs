@@ -21,7 +21,7 @@ public class MainScene
     public readonly ModButt Up, Down;
     public readonly BallScript BallScript;
     public readonly TrajectoryButt Trajectory;
-    public readonly WinNextButt Next;
+    public readonly WinNextButt Next, NextLevel;
     public readonly ExchangeButt ExchangeButt;
     public readonly ExchangeButton ExchangeButton;
     public readonly Internet Internet;
@@ -168,7 +168,7 @@ public class MainScene
         exitControl.Shoot = Shoot;
 
         GameController.WyN = WinPanel("WyN", out Next);
-        GameController.WyN_lvl1 = WinPanel("WyN_lvl1", out _);
+        GameController.WyN_lvl1 = WinPanel("WyN_lvl1", out NextLevel);
         var post = Obj("Post", GameController.WyN).AddComponent<Post_Text>();
         post.Ball_s_Text = Label("Post balls", post.gameObject);
         post.Coin_s_Text = Label("Post coins", post.gameObject);

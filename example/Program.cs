@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The engine's part, on the stand-in: loads scene "Scene", clicks Start, shoots the level's coins,
-/// clicks Next on the win panel and plays the next level, printing what the game's texts show.
+/// clicks Next on the win panel shown and plays the next level, printing what the game's texts show.
 /// Saved values go to PlayerPrefs.txt, so a second run goes on from the saved level.
 /// </summary>
 public static class Program
@@ -19,7 +19,7 @@ public static class Program
         Click(MainScene.Current.Start);
         Engine.Frames(3);
         PlayLevel();
-        Click(MainScene.Current.Next);
+        Click(MainScene.Current.GameController.WyN_lvl1.activeSelf ? MainScene.Current.NextLevel : MainScene.Current.Next);
         Engine.Frames(20);
         Show("next level after the reload");
         PlayLevel();

@@ -73,9 +73,7 @@ public class BallScript : MonoBehaviour
                 Shoot.ShootingPoints++;
                 Instantiate(Balls_Plus_Unu, Lok_Spawn_Balls.transform.position, Lok_Spawn_Balls.transform.rotation);
             }
-            // This is checked after the decrement, so spending the last ball also plays the fail
-            // sound.
-            if (Ball_s <= 0)
+            else
             {
                 No_Win_AudioSource.Play();
             }

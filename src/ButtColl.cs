@@ -48,7 +48,7 @@ public class ButtColl : MonoBehaviour
                 // The bar becomes solid only once it is fully visible, about 67 frames after the
                 // hit.
                 _Palka.GetComponent<BoxCollider2D>().enabled = (true);
-                Destroy(gameObject.GetComponent<Butt>());
+                Destroy(gameObject.GetComponent<ButtColl>());
             }
         }
     }

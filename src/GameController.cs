@@ -90,7 +90,7 @@ public class GameController : MonoBehaviour
             WyN.SetActive(true);
         }
 
-        if (CurrentLevel >= MaxLevel)
+        if (CurrentLevel >= MaxLevel && Level >= Slots.Length)
         {
             WyN.SetActive(true);
         }

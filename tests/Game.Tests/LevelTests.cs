@@ -68,9 +68,10 @@ public class LevelTests : GameTest
         Assert.Equal(1, scene.GameController.MaxLevel);
         Assert.Equal(1, PlayerPrefs.GetInt("MaxLevel"));
         Assert.True(scene.GameController.WyN_lvl1.activeSelf);
+        Assert.False(scene.GameController.WyN.activeSelf);
         Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
 
-        Click(scene.Next);
+        Click(scene.NextLevel);
         Engine.Frames(10);
         Assert.Equal("Scene", SceneManager.GetActiveScene().name);
         Assert.True(MainScene.Current.Shoot.enabled);

@@ -40,8 +40,9 @@ public class ShootTests : GameTest
         Assert.Same(scene.BallScript.Lok_Spawn_Balls.transform, marker.transform.parent);
 
         Click(scene.BallScript);
-        Assert.True(scene.FailSound.isPlaying);
+        Assert.False(scene.FailSound.isPlaying);
         Click(scene.BallScript);
+        Assert.True(scene.FailSound.isPlaying);
         Engine.Frame();
         Assert.Equal(5, scene.Shoot.ShootingPoints);
         Assert.True(scene.BallScript.GetComponent<UnityEngine.UI.Image>().color.g < 1);
